@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CollisionDetector : MonoBehaviour
+{
+    public Text Collisiontext;
+    
+    // Use this for initialization
+	void Start ()
+    {
+   
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+	
+	}
+    /// <summary>
+    /// Re-arms collision damage. It is invoked 1.5 s after a hit, so repeated triggers in that
+    /// window do no damage.
+    /// </summary>
+    public void a()
+    {
+        Constant.col = true;
+    }
+    public void OnTriggerEnter(Collider Col)
+    {
+        if (Col.gameObject.tag == "Player")
+        {
+            if (Constant.col)
+            {
+                AudioManager.instance.PlayCollisionSound();
+                Constant.col = false;
+                if(Constant.time1)
+                {
+                    // Each hit removes 0.17 of a 1.0 health bar. Starting from 1.0, the sixth hit
+                    // leaves about -0.02, which is below the 0.01 fail threshold.
+                    Constant.health -= .17f;
+                    FindObjectOfType<GamePlayUIController>().healthh.fillAmount = Constant.health;
+                }
+                Invoke("a", 1.5f);
+            }
+            // This check is not limited to the armed case, so every trigger while health is
+            // depleted schedules another fail call.
+            if (Constant.health <= .01f)
+            {
+
+                Invoke("wait", .5f);
+            }
+        }
+    }
+    public void OnTriggerExit()
+    {
+
+    }
+    public void wait()
+    {
+        FindObjectOfType<GameController>().LeveFailFunc();
+        Constant.time = false;
+    }
+    void Exp()
+    {
+        
+    }
+}

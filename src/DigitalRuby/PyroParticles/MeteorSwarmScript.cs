@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace DigitalRuby.PyroParticles
+{
+    public delegate void MeteorSwarmCollisionDelegate(MeteorSwarmScript script, GameObject meteor);
+}
