@@ -136,7 +136,7 @@ namespace UnityEngine
         {
             foreach (var b in go.components.OfType<Behaviour>().ToList())
             {
-                coroutines.RemoveAll(c => c.owner == b);
+                coroutines.RemoveAll(c => ReferenceEquals(c.owner, b));
                 if (b.enabledCalled) Disable(b);
             }
         }
@@ -170,8 +170,8 @@ namespace UnityEngine
             comp.destroyed = true;
             if (comp is Transform) return;
             comp.gameObject.components.RemoveAll(x => ReferenceEquals(x, comp));
-            timers.RemoveAll(t => t.owner == comp);
-            coroutines.RemoveAll(c => c.owner == comp);
+            timers.RemoveAll(t => ReferenceEquals(t.owner, comp));
+            coroutines.RemoveAll(c => ReferenceEquals(c.owner, comp));
         }
 
         internal class Timer

@@ -194,11 +194,11 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddTimer(this, methodName, time, repeatRate); }
 
-        public void CancelInvoke() { Engine.timers.RemoveAll(t => t.owner == this); }
+        public void CancelInvoke() { Engine.timers.RemoveAll(t => ReferenceEquals(t.owner, this)); }
 
-        public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => t.owner == this && t.method == methodName); }
+        public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
 
-        public bool IsInvoking(string methodName) { return Engine.timers.Any(t => t.owner == this && t.method == methodName); }
+        public bool IsInvoking(string methodName) { return Engine.timers.Any(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
 
@@ -208,9 +208,9 @@ namespace UnityEngine
             return routine == null ? null : Engine.StartCoroutine(this, routine, methodName);
         }
 
-        public void StopCoroutine(string methodName) { Engine.coroutines.RemoveAll(c => c.owner == this && c.name == methodName); }
+        public void StopCoroutine(string methodName) { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this) && c.name == methodName); }
 
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
+        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this)); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -242,7 +242,11 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children[index]; }
 
-        public void Rotate(Vector3 axis, float angle) { eulerAngles += axis.normalized * angle; }
+        public void Rotate(Vector3 axis, float angle)
+        {
+            var e = eulerAngles + axis.normalized * angle;
+            eulerAngles = new Vector3(((e.x % 360f) + 360f) % 360f, ((e.y % 360f) + 360f) % 360f, ((e.z % 360f) + 360f) % 360f);
+        }
 
         public void LookAt(Vector3 worldPosition)
         {
