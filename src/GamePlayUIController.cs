@@ -261,8 +261,8 @@ public class GamePlayUIController : MonoBehaviour
 			Constant.time1 = false;
 			Constant.timeIncrease = 323;
 		}
-		// Level 14 schedules no objective screen here even though Level3Obj handles it.
 		if (Constant.levelControllerVar == 14) {
+			Invoke ("Level3Obj", 11.5f);
 			Healthhhhh.SetActive (true);
 			timerHide.SetActive (false);
 			Constant.time1 = false;
@@ -306,9 +306,39 @@ public class GamePlayUIController : MonoBehaviour
 	{
 		Store.SetActive (false);
 		RevivePanel.SetActive (false);
-		// The panels close before the ad starts; resuming time afterwards is left to code outside
-		// this class.
+		// The panels close before the ad starts; the reward and the resume of play arrive through
+		// the ad's completion event, in RewardedVideoCompleted.
 		ConsoliAds.Instance.ShowRewardedVideo(2);
+	}
+
+	void OnEnable()
+	{
+		ConsoliAds.onRewardedVideoAdCompletedEvent += RewardedVideoCompleted;
+	}
+
+	void OnDisable()
+	{
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= RewardedVideoCompleted;
+	}
+
+	/// <summary>
+	/// Gives the reward of the offer that showed the video (full health for the revive, 30 seconds
+	/// for the time store), then resumes play as NoForRevive does, music included.
+	/// </summary>
+	void RewardedVideoCompleted()
+	{
+		if (Constant.ReviveHealth) {
+			Constant.health = 1f;
+			healthh.fillAmount = Constant.health;
+			Constant.ReviveHealth = false;
+		}
+		if (Constant.ReviveTime) {
+			TimeLeft = 30;
+			OneTime = false;
+			Constant.ReviveTime = false;
+		}
+		NoForRevive ();
+		AudioManager.instance.PlayBgSound ();
 	}
 
 	/// <summary>

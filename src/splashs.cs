@@ -17,8 +17,8 @@ public class splashs : MonoBehaviour
     }
     public void wait()
     {
-        // A missing or zero CutScene value loads cutScene; any non-zero value loads MainMenu. This
-        // class never sets it non-zero.
+        // A missing or zero CutScene value loads cutScene; any non-zero value loads MainMenu. The
+        // cut scene sets it to 1 when it ends.
         if (!PlayerPrefs.HasKey("CutScene"))
         {
             PlayerPrefs.SetInt("CutScene", 0);
