@@ -65,12 +65,12 @@ public class Constant : MonoBehaviour
     }
 
     /// <summary>
-    /// Once a level has 3 stars it is never overwritten. Below 3, any new value replaces the old
-    /// one, including a lower one, e.g. 2 followed by 1 leaves 1.
+    /// A level keeps its best count: only a higher value replaces the saved one, e.g. 2 followed
+    /// by 1 leaves 2.
     /// </summary>
     public static void SetStars(int levelnum, int stars)
     {
-        if (getStars(levelnum) < 3)
+        if (getStars(levelnum) < stars)
             PlayerPrefs.SetInt("Stars" + levelnum, stars);
     }
 	/// <summary>

@@ -73,8 +73,7 @@ public class GameController : MonoBehaviour {
 			star3.SetActive (true);
 		}
 		// Only on level 12: below 100 seconds left shows entry 2, between 100 and 300 shows entry
-		// 1, and between 400 and 500 shows entry 0. Exactly 100 and values from 300 to 400 show
-		// nothing.
+		// 1, and above 300 shows entry 0. Exactly 100 and exactly 300 show nothing.
 		if(Constant.levelControllerVar == 12)
 		{
 			if(TimeLeft < 100)
@@ -85,7 +84,7 @@ public class GameController : MonoBehaviour {
 			{
 				ScoreTextLastLevel [1].SetActive (true);
 			}
-			if(TimeLeft > 400 && TimeLeft < 500)
+			if(TimeLeft > 300)
 			{
 				ScoreTextLastLevel [0].SetActive (true);
 			}

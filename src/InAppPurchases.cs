@@ -124,7 +124,7 @@ public class InAppPurchases : MonoBehaviour, IStoreListener
                 {
                     PlayerPrefs.SetInt("CoinsController", PlayerPrefs.GetInt("CoinsController") + 2500);
                 }
-                if (In_App_items[i].IAP_ID == args.purchasedProduct.definition.id)
+                if (In_App_items[i].IAP_ID == SKU_PURCHASE_NONCONSUMABLE_COINS_REMOVEADS)
                 {
                     PlayerPrefs.SetInt("RemoveAds", 1);
                 }

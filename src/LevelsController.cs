@@ -28,13 +28,13 @@ public class LevelsController : MonoBehaviour {
 		for (int i= 0;i<levelvar;i++)
 		{
 			// At 15 or more unlocked, the inner loop does all levels at once and repeats for every
-			// outer pass. It uses getStars(xy-1) as the index, unlike the branch below.
+			// outer pass. It lights the stars by the same rule as the branch below.
 			if(levelvar >= 15 )
 			{
 				for(int xy = 0;xy<levelvar;xy++){
 				
 					
-					obj[xy].Star[Constant.getStars(xy-1)].SetActive(true);
+					if(Constant.getStars(xy) > 0) obj[xy].Star[Constant.getStars(xy)-1].SetActive(true);
 					LevelSelectionButton [xy].interactable = true;
 					Lock [xy].SetActive (false);
 					

@@ -294,8 +294,8 @@ public class MainMenuUIController : MonoBehaviour
 				Bike8Price.SetActive(false);
 			}
 		}
-		// Indices 0 and 1 keep the forward arrow; from index 2 upward it is hidden and the
-		// backward arrow shown.
+		// Indices 0 and 1 keep the forward arrow; from index 2 upward it stays only before the
+		// last bike (index 7), and the backward arrow is shown.
 		if (BikeSelectionUI.bikeNumber < 2)
 		{
 			BikeSelectionNextButton.SetActive(true);
@@ -334,7 +334,7 @@ public class MainMenuUIController : MonoBehaviour
 			BikeSelectionNextButton.SetActive(true);
 			MainMenuPlayButton.SetActive(false);
 			BackwardArrow.SetActive(true);
-			ForwardArrow.SetActive(false);
+			ForwardArrow.SetActive(BikeSelectionUI.bikeNumber < 7);
 			RateUsButton.SetActive(false);
 			MoreAppsButton.SetActive(false);
 			BackButton.SetActive(true);

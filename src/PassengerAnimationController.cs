@@ -97,6 +97,7 @@ public class PassengerAnimationController : MonoBehaviour
 				}
 				if(Constant.SecondHalf)
 				{
+                    Constant.SecondHalf = false;
                     Invoke("SecondHalfWait",0.1f);
 				}
 			}
@@ -225,12 +226,12 @@ public class PassengerAnimationController : MonoBehaviour
 
 
     /// <summary>
-    /// Drop-off step 1. When levelControllerVar is below 13, LevelSuccessFunc is called before the
-    /// drop-off cutscene is set up.
+    /// Drop-off step 1. When levelControllerVar is below 13 but not 4 or 5, LevelSuccessFunc is
+    /// called before the drop-off cutscene is set up.
     /// </summary>
     public void SecondHalfWait()
     {
-        if(Constant.levelControllerVar<13)
+        if(Constant.levelControllerVar<13 && Constant.levelControllerVar!=4 && Constant.levelControllerVar!=5)
         {
             gameController.LevelSuccessFunc();
         }
@@ -306,9 +307,8 @@ public class PassengerAnimationController : MonoBehaviour
     /// </summary>
     public void SecondWait()
     {
-        // Values 4 and 5 are below 12 too, so they reach LevelSuccessFunc here as well before the
-        // branches below run.
-        if(Constant.levelControllerVar<12)
+        // Values 4 and 5 are left to their branches below, which close the cutscene themselves.
+        if(Constant.levelControllerVar<12 && Constant.levelControllerVar!=4 && Constant.levelControllerVar!=5)
         {
             CameraViewForLevel3.SetActive(false);
             Camera2ViewForLevel3.SetActive(false);
