@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Base of the tests: each starts from a fresh engine, fresh PlayerPrefs and the game's static
+/// values as at launch, with the host's scenes registered, and plays through the host's commands.
+/// </summary>
+public abstract class Play
+{
+    protected Play()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        UnityEngine.Purchasing.UnityPurchasing.ResetStore();
+        Application.platform = RuntimePlatform.Android;
+        UnityEngine.Random.InitState(1);
+        foreach (var type in typeof(Constant).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .Concat(new[] { typeof(Lean.Localization.LeanLocalization), typeof(BikeControl) }))
+        {
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            if (type.Assembly == typeof(Constant).Assembly) type.TypeInitializer?.Invoke(null, null);
+        }
+        Scenes.Register();
+    }
+
+    /// <summary>Runs host commands, one a line, and gives what they printed.</summary>
+    protected static string Do(params string[] commands)
+    {
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        try { foreach (var c in commands) Commands.Run(c); }
+        finally { Console.SetOut(console); }
+        return output.ToString();
+    }
+
+    /// <summary>Loads a scene and plays its first frame, so every script has started.</summary>
+    protected static string Load(string scene) { return Do("load " + scene, "run 0.02"); }
+
+    protected static GameObject Obj(string name) { return Commands.Find(name); }
+
+    protected static bool On(string name) { return Obj(name).activeInHierarchy; }
+
+    protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+
+    protected static string Text(string name) { return Obj(name).GetComponent<UnityEngine.UI.Text>().text; }
+}
