@@ -16,6 +16,7 @@ public class animationstart : MonoBehaviour
         target[0] = FindObjectOfType<BikeControl>().transform;
         anim = GetComponent<Animator>();
        
+        firstLevel3Animation = true;
         finalLevel3Animation = false;
         if (firstLevel3Animation)
         {
