@@ -54,10 +54,7 @@ public static class Commands
             }
         }
         catch (HostException e) { Console.WriteLine(e.Message); }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
-        {
-            Console.WriteLine("cannot read the command: " + line.Trim());
-        }
+        catch (Exception) { Console.WriteLine("cannot read the command: " + line.Trim()); }
     }
 
     class HostException : Exception { public HostException(string m) : base(m) { } }
@@ -90,11 +87,12 @@ public static class Commands
     {
         int dot = targetMethod.LastIndexOf('.');
         string method = targetMethod.Substring(dot + 1);
-        var target = Target(targetMethod.Substring(0, dot), method);
-        var m = (target as Type ?? target.GetType()).GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
+        // Only the scene's objects have buttons: no static call, so a person cannot approve a purchase.
+        var target = Target(targetMethod.Substring(0, dot), method) as Component ?? throw new HostException("no button for " + targetMethod);
+        var m = target.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
             ?? throw new HostException("unknown method: " + targetMethod);
         var args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
-        try { m.Invoke(target is Type ? null : target, args); }
+        try { m.Invoke(target, args); }
         catch (TargetInvocationException e) { Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
     }
 
@@ -124,10 +122,11 @@ public static class Commands
         return value is float f ? f.ToString("0.###", inv) : value?.ToString() ?? "null";
     }
 
-    static Collider ColliderOf(string target)
+    static Collider ColliderOf(string target, bool active = true)
     {
         var t = Target(target, "");
         var go = t as GameObject ?? (t as Component)?.gameObject ?? throw new HostException("no object: " + target);
+        if (active && !go.activeInHierarchy) throw new HostException(target + " is off");
         return go.GetComponent<Collider>() ?? throw new HostException(target + " has no collider");
     }
 
@@ -135,7 +134,7 @@ public static class Commands
     {
         var other = GameObject.FindGameObjectWithTag(tag)?.GetComponent<Collider>() ?? throw new HostException("no active object tagged " + tag);
         if (enter) Physics.BeginOverlap(ColliderOf(target), other);
-        else Physics.EndOverlap(ColliderOf(target), other);
+        else Physics.EndOverlap(ColliderOf(target, false), other);
     }
 
     static void Hit(string target, float speed)

@@ -20,7 +20,7 @@ public static class Scenes
         { "BikesSpecifications", 8 }, { "bikes", 8 }, { "Tick", 11 }, { "Levels", 16 }, { "LevelSelectionButton", 16 },
         { "Lock", 16 }, { "obj", 16 }, { "Star", 3 }, { "level", 16 }, { "LevelObjectiveScreen", 5 }, { "_animationCameras", 3 },
         { "text", 3 }, { "ScoreTextLastLevel", 3 }, { "skybox", 2 }, { "Sawariyan", 8 }, { "_gameplaySounds", 2 },
-        { "bikeSelectionObjects", 1 }, { "target", 1 }, { "Civtarget", 1 },
+        { "target", 1 }, { "Civtarget", 1 },
     };
 
     // Fields that name one object under another name.
@@ -44,7 +44,7 @@ public static class Scenes
         Engine.RegisterScene("Splash", () => Build(Splash));
         Engine.RegisterScene("cutScene", () => Build(CutSceneScene));
         Engine.RegisterScene("MainMenu", () => Build(MainMenu, "MainMenuPlayButton", "RateUsButton", "MoreAppsButton", "Store", "Option",
-            "logo", "removeAds", "restore", "MenuBikes", "MainMenuBike", "bikes[0]", "bikeSelectionObjects[0]", "Booster_Panel"));
+            "logo", "removeAds", "restore", "MenuBikes", "MainMenuBike", "bikes[0]", "Booster_Panel"));
         Engine.RegisterScene("SmallCity (Touch) 1", () => Build(Gameplay, "sounds", "PickT1", "StartingArrows", "AccetptButton", "OkButton"));
     }
 
@@ -74,10 +74,15 @@ public static class Scenes
         Add<AudioSource>("AudioManager");
         Add<AudioManager>("AudioManager");
         LoadPhrases();
-        Add<MainMenuUIController>("MainMenuUIController");
         Add<BikeSelectionUI>("BikeSelectionUI").price = new[] { 0, 1000, 1500, 2000, 2500, 3000, 4000, 5000 };
+        Add<MainMenuUIController>("MainMenuUIController");
         Add<upperbar>("upperbar");
-        Add<LevelSelectionUIController>("LevelSelectionUIController");
+        Add<LevelSelectionUIController>("LevelSelectionUIController").bikeSelectionObjects = new[] { Obj("BikeSelectionNextButton"), Obj("BackButton"), Obj("BGimage") };
+        for (int i = 0; i < 16; i++)
+        {
+            Obj("Lock[" + i + "]", true);
+            Add<Button>("LevelSelectionButton[" + i + "]").interactable = false;
+        }
         Add<LevelsController>("LevelsController").transform.SetParent(Obj("LevelSelectionImage").transform);
         var iap = Add<InAppPurchases>("InAppPurchases");
         iap.In_App_items = new[]
@@ -123,6 +128,7 @@ public static class Scenes
         Zombie<ZombieAnimationLevel7>("ZombieLevel7").transform.position = new Vector3(-20f, 0f, 0f);
         Trigger<PassengerAnimationController>("PickUpPoint", 10, 0);
         Trigger<PassengerAnimationController>("DropUpPoint", 40, 40).gameObject.SetActive(false);
+        Trigger<PassengerAnimationController>("MiddlePlane", 20, 20).gameObject.SetActive(false);
         var civilian = Trigger<animationstart>("Civilian", 12, 2);
         civilian.tag = "Civilian";
         civilian.speed = 2f;

@@ -53,7 +53,7 @@ namespace UnityEngine
         public static void EndOverlap(Collider trigger, Collider other)
         {
             overlaps.Remove((trigger, other));
-            trigger.gameObject.SendMessage("OnTriggerExit", other);
+            if (trigger.gameObject.activeInHierarchy) trigger.gameObject.SendMessage("OnTriggerExit", other);
         }
 
         internal static void SendStays()
