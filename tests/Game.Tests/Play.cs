@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,6 +14,12 @@ using Xunit;
 /// </summary>
 public abstract class Play
 {
+    // The game's static values as at launch, read before any test plays.
+    static readonly Dictionary<FieldInfo, object> statics = typeof(Constant).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+        .Concat(new[] { typeof(Lean.Localization.LeanLocalization), typeof(BikeControl) })
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+
     protected Play()
     {
         Engine.Reset();
@@ -20,13 +27,8 @@ public abstract class Play
         UnityEngine.Purchasing.UnityPurchasing.ResetStore();
         Application.platform = RuntimePlatform.Android;
         UnityEngine.Random.InitState(1);
-        foreach (var type in typeof(Constant).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
-            .Concat(new[] { typeof(Lean.Localization.LeanLocalization), typeof(BikeControl) }))
-        {
-            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            if (type.Assembly == typeof(Constant).Assembly) type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var f in statics)
+            f.Key.SetValue(null, f.Value);
         Scenes.Register();
     }
 
