@@ -33,7 +33,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, H = 104 }
+    public enum KeyCode { None = 0, Escape = 27, H = 104 }
 
     /// <summary>A key or click pressed by the host counts for the next frame only.</summary>
     public static class Input
@@ -87,13 +87,13 @@ namespace UnityEngine
             values.Clear();
             if (!File.Exists(path)) return;
             foreach (var parts in File.ReadAllLines(path).Select(l => l.Split('\t')).Where(p => p.Length == 3))
-                values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2]) : parts[1] == "float" ? float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture) : (object)parts[2];
+                values[parts[0]] = parts[1] == "int" ? int.Parse(parts[2]) : (object)parts[2];
         }
 
         public static void Save()
         {
             if (file == null) return;
-            File.WriteAllLines(file, values.Select(kv => kv.Key + "\t" + (kv.Value is int ? "int" : kv.Value is float ? "float" : "string") + "\t" + Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)));
+            File.WriteAllLines(file, values.Select(kv => kv.Key + "\t" + (kv.Value is int ? "int" : "string") + "\t" + kv.Value));
         }
 
         public static IEnumerable<KeyValuePair<string, object>> All { get { return values; } }
@@ -102,8 +102,6 @@ namespace UnityEngine
         public static void DeleteAll() { values.Clear(); }
         public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out var v) && v is int i ? i : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static float GetFloat(string key, float defaultValue = 0f) { return values.TryGetValue(key, out var v) && v is float f ? f : defaultValue; }
-        public static void SetFloat(string key, float value) { values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out var v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
     }

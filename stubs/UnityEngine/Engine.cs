@@ -36,7 +36,6 @@ namespace UnityEngine
         public static void Step()
         {
             Time.deltaTime = FrameTime * Time.timeScale;
-            Time.time += Time.deltaTime;
             Time.frameCount++;
             Input.BeginFrame();
             Gizmos.drawn.Clear();
@@ -50,7 +49,6 @@ namespace UnityEngine
             foreach (var b in Live()) Send(b, "Update");
             RunTimers();
             RunCoroutines();
-            foreach (var b in Live()) Send(b, "LateUpdate");
             foreach (var b in Live()) Send(b, "OnDrawGizmos");
             Input.EndFrame();
             if (pendingScene != null) LoadNow();
@@ -67,7 +65,6 @@ namespace UnityEngine
             Errors.Clear();
             pendingScene = SceneName = null;
             Time.timeScale = 1f;
-            Time.time = 0f;
             AudioListener.volume = 1f;
             RenderSettings.skybox = null;
             RenderSettings.ambientLight = Color.black;
@@ -164,7 +161,6 @@ namespace UnityEngine
             if (comp is Behaviour b)
             {
                 if (b.enabledCalled) Disable(b);
-                if (b.awake) Send(b, "OnDestroy");
                 behaviours.RemoveAll(x => ReferenceEquals(x, b));
             }
             comp.destroyed = true;
@@ -284,9 +280,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float timeScale = 1f;
-        public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
-        public static float fixedDeltaTime { get { return Engine.FrameTime; } }
     }
 }
 

@@ -184,8 +184,6 @@ namespace UnityEngine
                 else if (!value && enabledCalled) Engine.Disable(this);
             }
         }
-
-        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -198,8 +196,6 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
 
-        public bool IsInvoking(string methodName) { return Engine.timers.Any(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
 
         public Coroutine StartCoroutine(string methodName)
@@ -210,8 +206,6 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this) && c.name == methodName); }
 
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner, this)); }
-
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -220,18 +214,8 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 position;
         public Vector3 eulerAngles;
-        public Vector3 localScale = Vector3.one;
         public Transform parent { get; private set; }
         public Transform root { get { return parent == null ? this : parent.root; } }
-        public int childCount { get { return children.Count; } }
-        public Vector3 forward
-        {
-            get
-            {
-                float yaw = eulerAngles.y * Mathf.Deg2Rad, pitch = eulerAngles.x * Mathf.Deg2Rad;
-                return new Vector3((float)(Math.Sin(yaw) * Math.Cos(pitch)), (float)-Math.Sin(pitch), (float)(Math.Cos(yaw) * Math.Cos(pitch)));
-            }
-        }
 
         public void SetParent(Transform newParent)
         {
