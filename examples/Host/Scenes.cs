@@ -230,15 +230,14 @@ public static class Scenes
     {
         if (type == typeof(GameObject)) return Obj(name);
         if (type == typeof(Transform)) return Obj(name, true).transform;
-        if (!typeof(Component).IsAssignableFrom(type)) return Activator.CreateInstance(type, true).Also(o => ((Object)o).name = name);
-        var existing = owner != null && typeof(MonoBehaviour).IsAssignableFrom(type) ? Object.FindObjectsOfType<Component>().FirstOrDefault(type.IsInstanceOfType) : null;
+        if (!typeof(Component).IsAssignableFrom(type))
+        {
+            var asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = name;
+            return asset;
+        }
+        var existing = owner != null && typeof(MonoBehaviour).IsAssignableFrom(type) ? (Component)Object.FindObjectOfType(type) : null;
         var go = existing ? existing.gameObject : Obj(name, true);
         return go.GetComponent(type) ?? go.AddComponent(type);
-    }
-
-    static T Also<T>(this T value, Action<T> action)
-    {
-        action(value);
-        return value;
     }
 }
