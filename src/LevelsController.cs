@@ -34,7 +34,9 @@ public class LevelsController : MonoBehaviour {
 				for(int xy = 0;xy<levelvar;xy++){
 				
 					
-					if(Constant.getStars(xy) > 0) obj[xy].Star[Constant.getStars(xy)-1].SetActive(true);
+					if(Constant.getStars(xy) > 0) {
+						obj[xy].Star[Constant.getStars(xy)-1].SetActive(true);
+					}
 					LevelSelectionButton [xy].interactable = true;
 					Lock [xy].SetActive (false);
 					
