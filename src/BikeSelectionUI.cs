@@ -97,7 +97,10 @@ public class BikeSelectionUI : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-
+		if (BGimage.activeSelf && Input.GetKeyDown (KeyCode.Escape)) {
+			MenuBikes.SetActive (false);
+			KeyEscapePopuP2.SetActive (true);
+		}
 	}
 	/// <summary>
 	/// Awake runs before Start, so the back arrow is already hidden on the first frame, when the
@@ -120,9 +123,8 @@ public class BikeSelectionUI : MonoBehaviour {
 		Application.Quit ();
 	}
 	/// <summary>
-	/// Returns from bike selection to the main menu. Only the Buy, lock and price objects for bikes
-	/// 2 to 4 are hidden here. Indicators for bikes 5 to 8 keep whatever state the carousel left
-	/// them in.
+	/// Returns from bike selection to the main menu, hiding the Buy, lock and price objects of every
+	/// bike from 2 to 8.
 	/// </summary>
 	public void Back()
 	{
@@ -156,6 +158,20 @@ public class BikeSelectionUI : MonoBehaviour {
 		Buy2.SetActive (false);
 		Buy3.SetActive (false);
 		Buy4.SetActive (false);
+		Buy5.SetActive (false);
+		Buy6.SetActive (false);
+		Buy7.SetActive (false);
+		Buy8.SetActive (false);
+		BikeLock4.SetActive (false);
+		BikeLock5.SetActive (false);
+		BikeLock6.SetActive (false);
+		BikeLock7.SetActive (false);
+		BikeLock8.SetActive (false);
+		Bike4Price.SetActive (false);
+		Bike5Price.SetActive (false);
+		Bike6Price.SetActive (false);
+		Bike7Price.SetActive (false);
+		Bike8Price.SetActive (false);
 	}
 	public void Play()
 	{

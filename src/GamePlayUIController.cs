@@ -304,6 +304,8 @@ public class GamePlayUIController : MonoBehaviour
 
 	public void YesForRevive()
 	{
+		Constant.ReviveHealth = RevivePanel.activeSelf;
+		Constant.ReviveTime = Store.activeSelf;
 		Store.SetActive (false);
 		RevivePanel.SetActive (false);
 		// The panels close before the ad starts; the reward and the resume of play arrive through
@@ -334,7 +336,6 @@ public class GamePlayUIController : MonoBehaviour
 		}
 		if (Constant.ReviveTime) {
 			TimeLeft = 30;
-			OneTime = false;
 			Constant.ReviveTime = false;
 		}
 		NoForRevive ();
@@ -640,6 +641,7 @@ public class GamePlayUIController : MonoBehaviour
 	public void wait()
 	{
 		Constant.time = true;
+		Loading.SetActive (false);
 	}
 	public void Settings()
 	{
@@ -762,6 +764,13 @@ public class GamePlayUIController : MonoBehaviour
 		Constant.ModeDecider = false;
 		Loading.SetActive (true);
 		Invoke ("wait", 1);
+		if(Constant.MuteManager)
+		{
+			AudioManager.instance.PlayAllSounds ();
+		}
+		else {
+			AudioManager.instance.StopAllSounds ();
+		}
 		AudioManager.instance.PlayBgSound ();
 		Time.timeScale = 1;
 		Constant.time = true;
@@ -777,6 +786,13 @@ public class GamePlayUIController : MonoBehaviour
 		Constant.ModeDecider = true;
 		Loading.SetActive (true);
 		Invoke ("wait", 1);
+		if(Constant.MuteManager)
+		{
+			AudioManager.instance.PlayAllSounds ();
+		}
+		else {
+			AudioManager.instance.StopAllSounds ();
+		}
 		AudioManager.instance.PlayBgSound ();
 		Time.timeScale = 1;
 		Constant.time = true;
@@ -794,6 +810,13 @@ public class GamePlayUIController : MonoBehaviour
 		Constant.ModeDecider = true;
 		Loading.SetActive (true);
 		Invoke ("wait", 1);
+		if(Constant.MuteManager)
+		{
+			AudioManager.instance.PlayAllSounds ();
+		}
+		else {
+			AudioManager.instance.StopAllSounds ();
+		}
 		AudioManager.instance.PlayBgSound ();
 		Time.timeScale = 1;
 		Constant.time = true;
@@ -803,7 +826,15 @@ public class GamePlayUIController : MonoBehaviour
 
 	public void back()
 	{
+		if(Constant.MuteManager)
+		{
+			AudioManager.instance.PlayAllSounds ();
+		}
+		else {
+			AudioManager.instance.StopAllSounds ();
+		}
 		Time.timeScale = 1;
+		Constant.time = true;
 
 		Modes2Panel.SetActive (false);
 	}
@@ -817,6 +848,7 @@ public class GamePlayUIController : MonoBehaviour
 			AudioManager.instance.StopAllSounds ();
 		}
 		Time.timeScale = 1;
+		Constant.time = true;
 
 		PausePanel.SetActive (false);
 		SettingImage.SetActive (false);

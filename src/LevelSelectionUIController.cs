@@ -16,6 +16,12 @@ public class LevelSelectionUIController : MonoBehaviour
 
 	public GameObject KeyEscapePopuP3;
 
+	void Update(){
+		if (LevelSelectionImage.activeSelf && Input.GetKeyDown (KeyCode.Escape)) {
+			KeyEscapePopuP3.SetActive (true);
+		}
+	}
+
 	public void NoForEscape(){
 		AudioManager.instance.PlayButtonSound ();
 		KeyEscapePopuP3.SetActive (false);

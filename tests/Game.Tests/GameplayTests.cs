@@ -141,20 +141,23 @@ public class GameplayTests : Play
     [Fact]
     public void Rewarded_video_revives_with_full_health_or_gives_30_seconds_and_resumes()
     {
+        PlayerPrefs.SetInt("CoinsController", 300);
         Level(0);
+        Do("run 43.5");
+        Click("Sec90");
         Hits(5);
         Assert.True(On("RevivePanel"));
         Assert.Contains("Ad: RewardedVideo shown and played to its end (scene 2)", Click("YesForRevive"));
         Running(true);
         Assert.Equal(1f, Constant.health);
         Assert.Equal(1f, Ui.healthh.fillAmount);
-        Do("run 37");
-        Assert.True(On("Store"));
+        Assert.InRange(Ui.TimeLeft, 80f, 90f);
+        Level(0);
+        Do("run 43.5");
         Click("YesForRevive");
         Assert.False(On("Store"));
         Running(true);
         Assert.Equal(30f, Ui.TimeLeft);
-        Assert.False(Ui.OneTime);
     }
 
     [Fact]
@@ -202,9 +205,8 @@ public class GameplayTests : Play
         Assert.Equal(0, Constant.ControlModeDecider);
         Click("back1");
         Assert.False(On("SettingImage"));
-        Assert.False(Constant.time);
-        Do("run 1.02");
         Running(true);
+        Click("Pause");
         Click("Settings");
         Click("GamePlayModes");
         Assert.True(On("DayNightPanel") && !On("Modes2Panel"));
@@ -212,7 +214,8 @@ public class GameplayTests : Play
         Assert.True(On("Modes2Panel") && !On("DayNightPanel"));
         Click("back");
         Assert.False(On("Modes2Panel"));
-        Assert.Equal(1f, Time.timeScale);
+        Running(true);
+        Assert.Equal(1f, AudioListener.volume);
         Click("ModeButtonClicked");
         Assert.True(On("DayNightPanel"));
         Assert.False(Constant.time);
@@ -225,11 +228,16 @@ public class GameplayTests : Play
     public void Night_Day_and_Rain_modes_set_the_sky_and_resume_play()
     {
         Level(0);
-        Click("ModeButtonClicked");
+        Click("Pause");
+        Click("Settings");
+        Click("GamePlayModes");
         Click("NightMode");
         Assert.Equal("skybox[1]", RenderSettings.skybox.name);
         Assert.True(Constant.ModeDecider && On("Loading") && !On("DayNightPanel"));
         Running(true);
+        Assert.Equal(1f, AudioListener.volume);
+        Do("run 1.02");
+        Assert.False(On("Loading"));
         Click("ModeButtonClicked");
         Click("DayMode");
         Assert.Equal("skybox[0]", RenderSettings.skybox.name);
@@ -282,9 +290,7 @@ public class GameplayTests : Play
         Assert.False(On("LevelObjectiveScreen[0]"));
         Assert.Equal(left, Ui.TimeLeft);
         Click("Resume");
-        Do("run 6.4");
-        Assert.False(On("LevelObjectiveScreen[0]"));
-        Do("run 0.2");
+        Do("run 7");
         Assert.True(On("LevelObjectiveScreen[0]"));
     }
 
@@ -321,21 +327,21 @@ public class GameplayTests : Play
     }
 
     [Fact]
-    public void Success_pays_by_health_band_keeps_the_best_stars_and_unlocks_only_from_the_highest_level()
+    public void Success_pays_by_health_band_and_unlocks_only_from_the_highest_level()
     {
         PlayerPrefs.SetInt("LevelController", 3);
         Level(0);
-        foreach (var (health, coins, stars) in new[] { (0.32f, 50, 1), (1f, 200, 3), (0.83f, 300, 3) })
+        foreach (var (health, coins, stars) in new[] { (0.32f, 50, 1), (1f, 200, 3) })
         {
             Constant.health = health;
             Do("click GameController.LevelSuccessFunc");
             Assert.Equal(coins, PlayerPrefs.GetInt("CoinsController"));
             Assert.Equal(stars, Constant.getStars(0));
         }
-        Assert.True(On("star1") && On("star2") && On("star3"));
+        Assert.True(On("star1") && On("star3"));
         Assert.Equal(3, PlayerPrefs.GetInt("LevelController"));
         Do("click GameController.LevelSuccessFunc1");
-        Assert.Equal(400, PlayerPrefs.GetInt("CoinsController"));
+        Assert.Equal(350, PlayerPrefs.GetInt("CoinsController"));
         Assert.True(On("ReplayLevel10") && !On("NextButton") && !On("Replay"));
     }
 

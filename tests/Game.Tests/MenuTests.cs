@@ -192,10 +192,14 @@ public class MenuTests : Play
     {
         Load("MainMenu");
         Do("click MainMenuUIController.Play", "click BikeSelectionUI.NextBike", "click BikeSelectionUI.NextBike",
-            "click BikeSelectionUI.NextBike", "click BikeSelectionUI.Back", "click MainMenuUIController.Play");
+            "click BikeSelectionUI.NextBike", "click BikeSelectionUI.Back");
+        Assert.Equal("000", States("BikeLock4", "Buy4", "Bike4Price"));
+        Do("click MainMenuUIController.Play");
         Assert.Equal("111", States("BikesSpecifications[3]", "BackwardArrow", "ForwardArrow"));
         for (int i = 3; i < 7; i++) Do("click BikeSelectionUI.NextBike");
-        Do("click BikeSelectionUI.Back", "click MainMenuUIController.Play");
+        Do("click BikeSelectionUI.Back");
+        Assert.Equal("000", States("BikeLock8", "Buy8", "Bike8Price"));
+        Do("click MainMenuUIController.Play");
         Assert.Equal("1110", States("BikesSpecifications[7]", "BikeLock8", "BackwardArrow", "ForwardArrow"));
     }
 
@@ -269,13 +273,18 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Going_on_to_levels_shows_an_ad_and_the_level_selection_whose_escape_popup_asks_before_quitting()
+    public void Escape_asks_before_quitting_in_the_bike_shop_and_the_level_selection_and_going_on_shows_an_ad()
     {
         Load("MainMenu");
-        Do("click MainMenuUIController.Play");
+        Do("click MainMenuUIController.Play", "key Escape", "run 0.02");
+        Assert.Equal("100", States("KeyEscapePopuP2", "MenuBikes", "Key1EscapePopuP"));
+        Do("click BikeSelectionUI.NoForEscape");
+        Assert.Equal("01", States("KeyEscapePopuP2", "MenuBikes"));
         Assert.Contains("Ad: Interstitial shown (scene 1)", Do("click BikeSelectionUI.Play", "run 0.02"));
         Assert.Equal("100000", States("LevelSelectionImage", "upperbar", "MainMenuBike", "BikesSpecifications[0]", "BackButton", "BikeSelectionNextButton"));
-        Do("set KeyEscapePopuP3 on", "click LevelSelectionUIController.NoForEscape");
+        Do("key Escape", "run 0.02");
+        Assert.Equal("10", States("KeyEscapePopuP3", "KeyEscapePopuP2"));
+        Do("click LevelSelectionUIController.NoForEscape");
         Assert.False(On("KeyEscapePopuP3"));
         Assert.Contains("Application.Quit", Do("click LevelSelectionUIController.YesForEscape"));
     }

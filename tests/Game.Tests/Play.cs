@@ -35,10 +35,16 @@ public abstract class Play
     /// <summary>Runs host commands, one a line, and gives what they printed.</summary>
     protected static string Do(params string[] commands)
     {
+        return Raise(() => { foreach (var c in commands) Commands.Run(c); });
+    }
+
+    /// <summary>Raises a game event, or runs commands, and gives what it printed.</summary>
+    protected static string Raise(Action gameEvent)
+    {
         var output = new StringWriter();
         var console = Console.Out;
         Console.SetOut(output);
-        try { foreach (var c in commands) Commands.Run(c); }
+        try { gameEvent(); }
         finally { Console.SetOut(console); }
         return output.ToString();
     }

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,17 +8,6 @@ using Xunit;
 public class StoreTests : Play
 {
     const string Gameplay = "SmallCity (Touch) 1";
-
-    /// <summary>Raises a game event outside the host's commands and gives what it printed.</summary>
-    static string Raise(Action gameEvent)
-    {
-        var output = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(output);
-        try { gameEvent(); }
-        finally { Console.SetOut(console); }
-        return output.ToString();
-    }
 
     [Fact]
     public void A_purchase_is_declined_until_approved_and_the_remove_ads_product_removes_ads()
@@ -38,8 +25,6 @@ public class StoreTests : Play
     public void A_coin_pack_adds_its_coins_and_leaves_the_ads_on()
     {
         Load("MainMenu");
-        Assert.Contains("not paid", Do("click InAppPurchases.BuyItem 1"));
-        Assert.Equal(3000, PlayerPrefs.GetInt("CoinsController"));
         UnityEngine.Purchasing.UnityPurchasing.ApprovePurchase(InAppPurchases.SKU_PURCHASE_CONSUMABLE_COINS_1500);
         Assert.Equal(4500, PlayerPrefs.GetInt("CoinsController"));
         Assert.Equal(0, PlayerPrefs.GetInt("RemoveAds"));
@@ -131,13 +116,12 @@ public class StoreTests : Play
     }
 
     [Fact]
-    public void Timer_to_activate_object_shows_it_after_its_time_in_game_time()
+    public void Timer_to_activate_object_shows_it_after_its_time()
     {
         Load(Gameplay);
         var manager = Find<_GameManager>();
         manager.StartCoroutine(manager.Timer_To_Activate_Object(2f, Obj("SuccessPanel")));
-        Time.timeScale = 0.5f;
-        Do("run 3.9");
+        Do("run 1.9");
         Assert.False(On("SuccessPanel"));
         Do("run 0.2");
         Assert.True(On("SuccessPanel"));

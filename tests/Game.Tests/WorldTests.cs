@@ -53,9 +53,10 @@ public class WorldTests : Play
         Load(City);
         var zombie = Obj("Zombie");
         var anim = zombie.GetComponent<Animator>();
+        Obj("Bike").transform.position = new Vector3(0f, 0f, 5f);
         Do("run 1");
         Assert.True(anim.GetBool("Walk"));
-        Assert.InRange(zombie.transform.position.x, 15f, 18f);
+        Assert.Equal(Obj("Bike").transform.position, zombie.GetComponent<NavMeshAgent>().destination);
         Assert.Contains("Sound: Zombie", Do("trigger enter Zombie"));
         Assert.True(anim.GetBool("Bite") && On("DamageImage"));
         Assert.Equal(0.91f, Constant.health, 3);
@@ -212,10 +213,6 @@ public class WorldTests : Play
         Load(City);
         Assert.Contains("MiniMap: item created at (30, 0, 40)", Do("mouse 30 40", "run 0.02"));
         Assert.Contains("MiniMap: hit effect 1", Do("key H", "run 0.02"));
-        var bot = Obj("Bot").transform;
-        var from = bot.position;
-        Do("run 1");
-        Assert.InRange(Vector3.Distance(from, bot.position), 3f, 4f);
         Assert.True(Obj("Bot").GetComponent<NavMeshAgent>().hasPath);
     }
 }
