@@ -192,7 +192,8 @@ namespace UnityEngine
                 if (t.remaining > 0f) continue;
                 if (t.repeat >= 0f) t.remaining += t.repeat;
                 else timers.Remove(t);
-                if (t.target != null) DestroyNow(t.target);
+                // A destroy timer has no owner and calls nothing; its object may be gone already.
+                if (t.owner is null) DestroyNow(t.target);
                 else if (!t.owner.destroyed) Call(t.owner, t.method, null, true);
             }
         }

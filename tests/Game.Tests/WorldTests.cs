@@ -67,7 +67,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void A_zombie_dies_only_when_hit_at_7_5_or_more()
+    public void A_zombie_dies_only_when_hit_at_7_5_or_more_and_a_second_hit_stops_no_frames()
     {
         Load(City);
         var zombie = Obj("Zombie");
@@ -76,8 +76,11 @@ public class WorldTests : Play
         Do("hit Zombie 7.5");
         Assert.True(zombie.GetComponent<Animator>().GetBool("Death"));
         Assert.Equal(Move.Stopped, zombie.GetComponent<SWS.splineMove>().state);
+        Do("hit Zombie 8");
+        int frame = Time.frameCount;
         Do("run 5.1");
         Assert.True(zombie == null);
+        Assert.Equal(frame + 255, Time.frameCount);
     }
 
     [Fact]
