@@ -39,10 +39,10 @@ public static class Commands
         {
             switch (w[0])
             {
-                case "load": UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", w.Skip(1))); Engine.Step(); break;
-                case "run": Engine.Run(float.Parse(w[1], inv)); break;
+                case "load": UnityEngine.SceneManagement.SceneManager.LoadScene(string.Join(" ", w.Skip(1))); Running(Engine.Step); break;
+                case "run": float seconds = float.Parse(w[1], inv); Running(() => Engine.Run(seconds)); break;
                 case "click": Click(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); break;
-                case "set": Find(w[1]).SetActive(w[2] == "on"); break;
+                case "set": var go = Find(w[1]); bool on = w[2] == "on"; Running(() => go.SetActive(on)); break;
                 case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); break;
                 case "mouse": Input.Click(float.Parse(w[1], inv), float.Parse(w[2], inv)); break;
                 case "trigger": Trigger(w[1] == "enter", w[2], w.Length > 3 ? w[3] : "Player"); break;
@@ -58,6 +58,13 @@ public static class Commands
     }
 
     class HostException : Exception { public HostException(string m) : base(m) { } }
+
+    /// <summary>The command's play, once its input is read: what it throws is told as it is, not as unreadable input.</summary>
+    static void Running(Action play)
+    {
+        try { play(); }
+        catch (Exception e) { throw new HostException("the command threw " + e.GetType().Name + ": " + e.Message); }
+    }
 
     /// <summary>An object by name, active or not.</summary>
     public static GameObject Find(string name)
@@ -133,16 +140,17 @@ public static class Commands
     static void Trigger(bool enter, string target, string tag)
     {
         var other = GameObject.FindGameObjectWithTag(tag)?.GetComponent<Collider>() ?? throw new HostException("no active object tagged " + tag);
-        if (enter) Physics.BeginOverlap(ColliderOf(target), other);
-        else Physics.EndOverlap(ColliderOf(target, false), other);
+        var trigger = ColliderOf(target, enter);
+        Running(() => { if (enter) Physics.BeginOverlap(trigger, other); else Physics.EndOverlap(trigger, other); });
     }
 
     static void Hit(string target, float speed)
     {
         var bike = GameObject.FindGameObjectWithTag("Player") ?? throw new HostException("no bike");
         var body = bike.GetComponent<Rigidbody>();
+        var hit = ColliderOf(target).gameObject;
         body.velocity = new Vector3(speed, 0f, 0f);
-        ColliderOf(target).gameObject.SendMessage("OnCollisionEnter", new Collision { collider = bike.GetComponent<Collider>(), rigidbody = body });
+        Running(() => hit.SendMessage("OnCollisionEnter", new Collision { collider = bike.GetComponent<Collider>(), rigidbody = body }));
     }
 
     public static string Show(GameObject go)
