@@ -152,10 +152,17 @@ namespace UnityEngine
 
     public class Material : Object { }
 
+    /// <summary>Each scene carries its own lighting: a scene load starts from the defaults, no sky and black ambient.</summary>
     public static class RenderSettings
     {
         public static Material skybox;
         public static Color ambientLight;
+
+        internal static void Default()
+        {
+            skybox = null;
+            ambientLight = Color.black;
+        }
     }
 
     /// <summary>The engine calls OnDrawGizmos each frame, as the editor's scene view does; this keeps the frame's drawings.</summary>

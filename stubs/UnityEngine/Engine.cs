@@ -66,8 +66,7 @@ namespace UnityEngine
             pendingScene = SceneName = null;
             Time.timeScale = 1f;
             AudioListener.volume = 1f;
-            RenderSettings.skybox = null;
-            RenderSettings.ambientLight = Color.black;
+            RenderSettings.Default();
             Physics.overlaps.Clear();
             Input.Clear();
         }
@@ -90,6 +89,7 @@ namespace UnityEngine
                 DestroyNow(go);
             Console.WriteLine("== scene " + name + " ==");
             SceneName = name;
+            RenderSettings.Default();
             loading = new List<Behaviour>();
             try { build(); }
             finally
