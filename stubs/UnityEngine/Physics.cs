@@ -131,10 +131,13 @@ namespace UnityEngine.AI
 
     public static class NavMesh
     {
-        /// <summary>The whole ground is walkable here, so the nearest point is the point itself.</summary>
+        /// <summary>The walkable ground is the plane y 0, as in the host's scene: the nearest point is the one under the
+        /// sampled position; false, with an empty hit, when that is farther than maxDistance.</summary>
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
-            hit = new NavMeshHit { position = sourcePosition };
+            hit = default(NavMeshHit);
+            if (Math.Abs(sourcePosition.y) > maxDistance) return false;
+            hit.position = new Vector3(sourcePosition.x, 0f, sourcePosition.z);
             return true;
         }
     }
