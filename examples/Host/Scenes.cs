@@ -128,7 +128,7 @@ public static class Scenes
         Zombie<ZombieAnimationLevel7>("ZombieLevel7").transform.position = new Vector3(-20f, 0f, 0f);
         Trigger<PassengerAnimationController>("PickUpPoint", 10, 0);
         Trigger<PassengerAnimationController>("DropUpPoint", 40, 40).gameObject.SetActive(false);
-        Trigger<PassengerAnimationController>("MiddlePlane", 20, 20).gameObject.SetActive(false);
+        Trigger<PassengerAnimationController>("MiddlePickPassenger", 20, 20).gameObject.SetActive(false);
         var civilian = Trigger<animationstart>("Civilian", 12, 2);
         civilian.tag = "Civilian";
         civilian.speed = 2f;

@@ -16,10 +16,10 @@ public class WorldTests : Play
         Do("click GameController.Close", "click GamePlayUIController.back3");
     }
 
-    /// <summary>Stays in a pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
-    static string Ride(string pickUp = "PickUpPoint")
+    /// <summary>Stays in the pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
+    static string Ride()
     {
-        return Do("trigger enter " + pickUp, "run 9.5", "trigger exit " + pickUp,
+        return Do("trigger enter PickUpPoint", "run 9.5", "trigger exit PickUpPoint",
             "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
     }
 
@@ -138,13 +138,15 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Level_4_takes_three_passengers_before_it_ends()
+    public void Level_4_takes_three_passengers_before_it_ends_each_dropped_off_at_the_drop_off()
     {
         Begin(4);
         Ride();
         Assert.False(On("SuccessPanel"));
         Assert.True(On("MiddlePickPassenger") && On("Arrowss"));
-        Ride("MiddlePlane");
+        Do("trigger enter MiddlePickPassenger", "run 9.5");
+        Assert.True(Constant.IsPassengersOn && On("DropUpPoint") && !On("MiddlePickPassenger") && !On("DropT1"));
+        Do("trigger exit MiddlePickPassenger", "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
         Assert.False(On("SuccessPanel"));
         Assert.True(On("PickT3") && On("PickUpPoint"));
         Assert.Contains("LevelSuccessFunction", Ride());
