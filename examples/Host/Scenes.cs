@@ -45,7 +45,8 @@ public static class Scenes
         Engine.RegisterScene("cutScene", () => Build(CutSceneScene));
         Engine.RegisterScene("MainMenu", () => Build(MainMenu, "MainMenuPlayButton", "RateUsButton", "MoreAppsButton", "Store", "Option",
             "logo", "removeAds", "restore", "MenuBikes", "MainMenuBike", "bikes[0]", "Booster_Panel"));
-        Engine.RegisterScene("SmallCity (Touch) 1", () => Build(Gameplay, "sounds", "PickT1", "StartingArrows", "AccetptButton", "OkButton"));
+        Engine.RegisterScene("SmallCity (Touch) 1", () => Build(Gameplay, "sounds", "PickT1", "StartingArrows", "AccetptButton", "OkButton",
+            "NextButton", "Replay", "YellowLine"));
     }
 
     static void Build(Action scene, params string[] on)

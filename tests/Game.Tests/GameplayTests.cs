@@ -332,7 +332,7 @@ public class GameplayTests : Play
             Assert.Equal(coins, PlayerPrefs.GetInt("CoinsController"));
             Assert.Equal(stars, Constant.getStars(0));
         }
-        Assert.True(On("star1") && On("star2") && On("star3"));
+        Assert.True(On("star1") && On("star2") && On("star3") && On("NextButton") && On("Replay"));
         Assert.Equal(3, PlayerPrefs.GetInt("LevelController"));
         Do("click GameController.LevelSuccessFunc1");
         Assert.Equal(400, PlayerPrefs.GetInt("CoinsController"));
