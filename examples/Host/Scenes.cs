@@ -27,7 +27,7 @@ public static class Scenes
     static readonly Dictionary<string, string> aliases = new Dictionary<string, string>
     {
         { "bikesSpecifications", "BikesSpecifications" }, { "bikeSpecifications", "BikesSpecifications" },
-        { "CameraMovementScript", "Main Camera" }, { "miniMap", "MiniMap" },
+        { "CameraMovementScript", "Main Camera" }, { "miniMap", "MiniMap" }, { "inapp", "storePanel" },
     };
 
     static Dictionary<string, GameObject> named;

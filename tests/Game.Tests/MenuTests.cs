@@ -144,8 +144,8 @@ public class MenuTests : Play
         Assert.Equal("10", States("OptionPanel", "MenuBikes"));
         Do("click MainMenuUIController.cancel", "click MainMenuUIController.store");
         Assert.Equal("010", States("OptionPanel", "storePanel", "MenuBikes"));
-        Do("set storePanel off", "set inapp on", "click MainMenuUIController.cancel2");
-        Assert.Equal("01", States("inapp", "MenuBikes"));
+        Do("click MainMenuUIController.cancel2");
+        Assert.Equal("01", States("storePanel", "MenuBikes"));
         Do("set MenuBikes off", "click MainMenuUIController.cancel3");
         Assert.True(On("MenuBikes"));
         Assert.Contains("Ad: Interstitial shown (scene 0)", Do("key Escape", "run 0.02"));
