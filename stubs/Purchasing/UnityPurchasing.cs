@@ -36,7 +36,8 @@ namespace UnityEngine.Purchasing
             listener.OnInitialized(store, store);
         }
 
-        // The only way a purchase is ever paid: a test or the host approves it by product id.
+        // The only way a purchase is ever paid: a test's own call approves it by product id (the host
+        // cannot, and must not: its buttons call no statics).
         // False if the store is not initialized or does not sell that product.
         public static bool ApprovePurchase(string productId)
         {
