@@ -171,7 +171,7 @@ public static class Scenes
     {
         var c = Add<T>(name, parent);
         c.transform.position = new Vector3(x, 0f, z);
-        c.gameObject.AddComponent<Collider>().isTrigger = true;
+        c.gameObject.AddComponent<Collider>();
         return c;
     }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         /// <summary>Every exception a script threw; the engine logs it and goes on, as Unity does.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
-        public static string SceneName { get; private set; }
         public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed); } }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -63,7 +62,7 @@ namespace UnityEngine
             timers.Clear();
             coroutines.Clear();
             Errors.Clear();
-            pendingScene = SceneName = null;
+            pendingScene = null;
             Time.timeScale = 1f;
             AudioListener.volume = 1f;
             RenderSettings.Default();
@@ -88,7 +87,6 @@ namespace UnityEngine
             foreach (var go in objects.Where(g => g.transform.parent == null && !g.transform.root.gameObject.keptOnLoad).ToList())
                 DestroyNow(go);
             Console.WriteLine("== scene " + name + " ==");
-            SceneName = name;
             RenderSettings.Default();
             loading = new List<Behaviour>();
             try { build(); }
@@ -267,15 +265,13 @@ namespace UnityEngine
         internal int startFrame;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
+    public sealed class WaitForFixedUpdate { }
 
     public static class Time
     {

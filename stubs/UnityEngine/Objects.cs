@@ -144,7 +144,6 @@ namespace UnityEngine
 
         public bool CompareTag(string t) { return gameObject.tag == t; }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
 
         public T GetComponentInChildren<T>()
         {

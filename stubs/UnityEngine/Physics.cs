@@ -8,8 +8,6 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        public bool isTrigger;
-        public Vector3 center;
         public Vector3 size = Vector3.one;
     }
 
@@ -22,7 +20,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Rigidbody rigidbody;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public struct Ray
@@ -70,7 +67,7 @@ namespace UnityEngine
             float best = float.MaxValue;
             foreach (var c in Object.FindObjectsOfType<Collider>())
             {
-                var min = c.transform.position + c.center - c.size / 2f;
+                var min = c.transform.position - c.size / 2f;
                 var max = min + c.size;
                 float near = 0f, far = float.MaxValue;
                 bool miss = false;
@@ -113,7 +110,6 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         public float fillAmount = 1f;
-        public Color color = Color.white;
     }
 
     public class Button : Behaviour
