@@ -12,8 +12,7 @@ public class ConsoliAds : MonoBehaviour
 {
     private static ConsoliAds instance;
 
-    // Whether a rewarded video is loaded and can be shown; the host or a test turns it off.
-    public bool rewardedVideoReady = true;
+    private bool rewardedVideoReady = true;
 
     // Raised when a rewarded video has been watched to its end.
     public static event Action onRewardedVideoAdCompletedEvent;
@@ -32,6 +31,7 @@ public class ConsoliAds : MonoBehaviour
         }
     }
 
+    // Whether a rewarded video is loaded and can be shown; the host or a test turns it off.
     public void SetRewardedVideoReady(bool ready) => rewardedVideoReady = ready;
 
     public void ShowInterstitial(int sceneIndex) => Print(AdKind.Interstitial, "shown", sceneIndex);

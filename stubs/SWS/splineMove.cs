@@ -9,7 +9,7 @@ namespace SWS
 
         public MoveState state = MoveState.Moving;
 
-        // Pauses the walk; with seconds > 0 it resumes by itself after that many game seconds.
+        // Pauses the walk until Resume (every caller passes 0 seconds).
         public void Pause(float seconds = 0)
         {
             if (state == MoveState.Stopped)
@@ -17,16 +17,10 @@ namespace SWS
                 return;
             }
             state = MoveState.Paused;
-            CancelInvoke("Resume");
-            if (seconds > 0)
-            {
-                Invoke("Resume", seconds);
-            }
         }
 
         public void Resume()
         {
-            CancelInvoke("Resume");
             if (state == MoveState.Paused)
             {
                 state = MoveState.Moving;
@@ -35,7 +29,6 @@ namespace SWS
 
         public void Stop()
         {
-            CancelInvoke();
             state = MoveState.Stopped;
         }
     }
