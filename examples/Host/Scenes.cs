@@ -27,7 +27,7 @@ public static class Scenes
     static readonly Dictionary<string, string> aliases = new Dictionary<string, string>
     {
         { "bikesSpecifications", "BikesSpecifications" }, { "bikeSpecifications", "BikesSpecifications" },
-        { "CameraMovementScript", "Main Camera" }, { "miniMap", "MiniMap" },
+        { "CameraMovementScript", "Main Camera" }, { "miniMap", "MiniMap" }, { "inapp", "storePanel" },
     };
 
     static Dictionary<string, GameObject> named;
@@ -45,7 +45,8 @@ public static class Scenes
         Engine.RegisterScene("cutScene", () => Build(CutSceneScene));
         Engine.RegisterScene("MainMenu", () => Build(MainMenu, "MainMenuPlayButton", "RateUsButton", "MoreAppsButton", "Store", "Option",
             "logo", "removeAds", "restore", "MenuBikes", "MainMenuBike", "bikes[0]", "Booster_Panel"));
-        Engine.RegisterScene("SmallCity (Touch) 1", () => Build(Gameplay, "sounds", "PickT1", "StartingArrows", "AccetptButton", "OkButton"));
+        Engine.RegisterScene("SmallCity (Touch) 1", () => Build(Gameplay, "sounds", "PickT1", "StartingArrows", "AccetptButton", "OkButton",
+            "NextButton", "Replay", "YellowLine"));
     }
 
     static void Build(Action scene, params string[] on)
@@ -128,7 +129,7 @@ public static class Scenes
         Zombie<ZombieAnimationLevel7>("ZombieLevel7").transform.position = new Vector3(-20f, 0f, 0f);
         Trigger<PassengerAnimationController>("PickUpPoint", 10, 0);
         Trigger<PassengerAnimationController>("DropUpPoint", 40, 40).gameObject.SetActive(false);
-        Trigger<PassengerAnimationController>("MiddlePlane", 20, 20).gameObject.SetActive(false);
+        Trigger<PassengerAnimationController>("MiddlePickPassenger", 20, 20).gameObject.SetActive(false);
         var civilian = Trigger<animationstart>("Civilian", 12, 2);
         civilian.tag = "Civilian";
         civilian.speed = 2f;
@@ -170,7 +171,7 @@ public static class Scenes
     {
         var c = Add<T>(name, parent);
         c.transform.position = new Vector3(x, 0f, z);
-        c.gameObject.AddComponent<Collider>().isTrigger = true;
+        c.gameObject.AddComponent<Collider>();
         return c;
     }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         /// <summary>Every exception a script threw; the engine logs it and goes on, as Unity does.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
-        public static string SceneName { get; private set; }
         public static IEnumerable<GameObject> Objects { get { return objects.Where(g => !g.destroyed); } }
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -63,11 +62,10 @@ namespace UnityEngine
             timers.Clear();
             coroutines.Clear();
             Errors.Clear();
-            pendingScene = SceneName = null;
+            pendingScene = null;
             Time.timeScale = 1f;
             AudioListener.volume = 1f;
-            RenderSettings.skybox = null;
-            RenderSettings.ambientLight = Color.black;
+            RenderSettings.Default();
             Physics.overlaps.Clear();
             Input.Clear();
         }
@@ -89,7 +87,7 @@ namespace UnityEngine
             foreach (var go in objects.Where(g => g.transform.parent == null && !g.transform.root.gameObject.keptOnLoad).ToList())
                 DestroyNow(go);
             Console.WriteLine("== scene " + name + " ==");
-            SceneName = name;
+            RenderSettings.Default();
             loading = new List<Behaviour>();
             try { build(); }
             finally
@@ -192,7 +190,8 @@ namespace UnityEngine
                 if (t.remaining > 0f) continue;
                 if (t.repeat >= 0f) t.remaining += t.repeat;
                 else timers.Remove(t);
-                if (t.target != null) DestroyNow(t.target);
+                // A destroy timer has no owner and calls nothing; its object may be gone already.
+                if (t.owner is null) DestroyNow(t.target);
                 else if (!t.owner.destroyed) Call(t.owner, t.method, null, true);
             }
         }
@@ -266,15 +265,13 @@ namespace UnityEngine
         internal int startFrame;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
+    public sealed class WaitForFixedUpdate { }
 
     public static class Time
     {

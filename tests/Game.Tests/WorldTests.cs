@@ -16,10 +16,10 @@ public class WorldTests : Play
         Do("click GameController.Close", "click GamePlayUIController.back3");
     }
 
-    /// <summary>Stays in a pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
-    static string Ride(string pickUp = "PickUpPoint")
+    /// <summary>Stays in the pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
+    static string Ride()
     {
-        return Do("trigger enter " + pickUp, "run 9.5", "trigger exit " + pickUp,
+        return Do("trigger enter PickUpPoint", "run 9.5", "trigger exit PickUpPoint",
             "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
     }
 
@@ -68,7 +68,7 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void A_zombie_dies_only_when_hit_at_7_5_or_more()
+    public void A_zombie_dies_only_when_hit_at_7_5_or_more_and_a_second_hit_stops_no_frames()
     {
         Load(City);
         var zombie = Obj("Zombie");
@@ -77,8 +77,11 @@ public class WorldTests : Play
         Do("hit Zombie 7.5");
         Assert.True(zombie.GetComponent<Animator>().GetBool("Death"));
         Assert.Equal(Move.Stopped, zombie.GetComponent<SWS.splineMove>().state);
+        Do("hit Zombie 8");
+        int frame = Time.frameCount;
         Do("run 5.1");
         Assert.True(zombie == null);
+        Assert.Equal(frame + 255, Time.frameCount);
     }
 
     [Fact]
@@ -136,13 +139,15 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Level_4_takes_three_passengers_before_it_ends()
+    public void Level_4_takes_three_passengers_before_it_ends_each_dropped_off_at_the_drop_off()
     {
         Begin(4);
         Ride();
         Assert.False(On("SuccessPanel"));
         Assert.True(On("MiddlePickPassenger") && On("Arrowss"));
-        Ride("MiddlePlane");
+        Do("trigger enter MiddlePickPassenger", "run 9.5");
+        Assert.True(Constant.IsPassengersOn && On("DropUpPoint") && !On("MiddlePickPassenger") && !On("DropT1"));
+        Do("trigger exit MiddlePickPassenger", "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
         Assert.False(On("SuccessPanel"));
         Assert.True(On("PickT3") && On("PickUpPoint"));
         Assert.Contains("LevelSuccessFunction", Ride());
