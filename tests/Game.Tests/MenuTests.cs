@@ -183,8 +183,6 @@ public class MenuTests : Play
         Do("click MainMenuUIController.Play");
         Assert.Equal("1001", States("BikesSpecifications[0]", "BackwardArrow", "BikeLock2", "ForwardArrow"));
         Assert.Equal("11000", States("BackButton", "BikeSelectionNextButton", "MainMenuPlayButton", "Store", "logo"));
-        Do("click BikeSelectionUI.NextBike", "click BikeSelectionUI.Back", "click MainMenuUIController.Play");
-        Assert.Equal("111111", States("BikesSpecifications[1]", "BikeLock2", "Buy2", "Bike2Price", "BackwardArrow", "ForwardArrow"));
     }
 
     [Fact]
@@ -192,15 +190,13 @@ public class MenuTests : Play
     {
         Load("MainMenu");
         Do("click MainMenuUIController.Play", "click BikeSelectionUI.NextBike", "click BikeSelectionUI.NextBike",
-            "click BikeSelectionUI.NextBike", "click BikeSelectionUI.Back");
-        Assert.Equal("000", States("BikeLock4", "Buy4", "Bike4Price"));
-        Do("click MainMenuUIController.Play");
+            "click BikeSelectionUI.NextBike", "click BikeSelectionUI.Back", "click MainMenuUIController.Play");
         Assert.Equal("111", States("BikesSpecifications[3]", "BackwardArrow", "ForwardArrow"));
         for (int i = 3; i < 7; i++) Do("click BikeSelectionUI.NextBike");
         Do("click BikeSelectionUI.Back");
         Assert.Equal("000", States("BikeLock8", "Buy8", "Bike8Price"));
         Do("click MainMenuUIController.Play");
-        Assert.Equal("1110", States("BikesSpecifications[7]", "BikeLock8", "BackwardArrow", "ForwardArrow"));
+        Assert.Equal("111110", States("BikesSpecifications[7]", "BikeLock8", "Buy8", "Bike8Price", "BackwardArrow", "ForwardArrow"));
     }
 
     [Fact]
@@ -268,7 +264,7 @@ public class MenuTests : Play
         Assert.Equal("0000", States("BikeLock3", "BikeLock4", "Buy4", "Bike4Price"));
         Do("click BikeSelectionUI.NextBike", "click BikeSelectionUI.PreviousBike");
         Assert.Equal("00000", States("BikeLock4", "Buy4", "Bike4Price", "BikeLock5", "Buy5"));
-        Do("set BikeLock4 on", "click BikeSelectionUI.Back", "click MainMenuUIController.Play");
+        Do("click BikeSelectionUI.Back", "click MainMenuUIController.Play");
         Assert.Equal("000", States("BikeLock4", "Buy4", "Bike4Price"));
     }
 

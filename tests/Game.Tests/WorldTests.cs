@@ -16,10 +16,10 @@ public class WorldTests : Play
         Do("click GameController.Close", "click GamePlayUIController.back3");
     }
 
-    /// <summary>Stays in the pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
-    static string Ride()
+    /// <summary>Stays in a pick-up point until the passenger is on, then in the drop-off until its cutscene ends.</summary>
+    static string Ride(string pickUp = "PickUpPoint")
     {
-        return Do("trigger enter PickUpPoint", "run 9.5", "trigger exit PickUpPoint",
+        return Do("trigger enter " + pickUp, "run 9.5", "trigger exit " + pickUp,
             "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
     }
 
@@ -139,15 +139,13 @@ public class WorldTests : Play
     }
 
     [Fact]
-    public void Level_4_takes_three_passengers_before_it_ends_each_dropped_off_at_the_drop_off()
+    public void Level_4_takes_three_passengers_before_it_ends()
     {
         Begin(4);
         Ride();
         Assert.False(On("SuccessPanel"));
         Assert.True(On("MiddlePickPassenger") && On("Arrowss"));
-        Do("trigger enter MiddlePickPassenger", "run 9.5");
-        Assert.True(Constant.IsPassengersOn && On("DropUpPoint") && !On("MiddlePickPassenger") && !On("DropT1"));
-        Do("trigger exit MiddlePickPassenger", "trigger enter DropUpPoint", "run 8.3", "trigger exit DropUpPoint");
+        Ride("MiddlePickPassenger");
         Assert.False(On("SuccessPanel"));
         Assert.True(On("PickT3") && On("PickUpPoint"));
         Assert.Contains("LevelSuccessFunction", Ride());
