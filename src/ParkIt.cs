@@ -25,8 +25,8 @@ public class ParkIt : MonoBehaviour
     }
 
     /// <summary>
-    /// Each physics step spent inside the trigger with the Player starts another repeating
-    /// countDown. All of them run until OnTriggerExit's CancelInvoke.
+    /// The first physics step spent inside the trigger with the Player starts the repeating
+    /// countDown; it runs until OnTriggerExit's CancelInvoke.
     /// </summary>
     public void OnTriggerStay(Collider Col)
     {
@@ -34,7 +34,7 @@ public class ParkIt : MonoBehaviour
         if (Col.gameObject.tag == "Player")
         {
             Constant.time = false;
-            if (Constant.touch)
+            if (Constant.touch && !IsInvoking("countDown"))
             {               
                 // The method is looked up by name, so renaming countDown stops the countdown with
                 // no compile error.
@@ -44,9 +44,8 @@ public class ParkIt : MonoBehaviour
     }
     public void countDown()
     {    
-        // Each call subtracts one frame's deltaTime, not one second; at 60 fps a call removes
-        // about 0.017 from the starting 4.
-        timeLeft -= Time.deltaTime;
+        // Each call, once a second, subtracts one second from the starting 4.
+        timeLeft -= 1f;
         CountDown.text = ((int)timeLeft).ToString();
         countdownScreen.SetActive(true);
         greenLine.SetActive(true);
@@ -73,6 +72,10 @@ public class ParkIt : MonoBehaviour
     }
     public void OnTriggerExit(Collider Col)
     {
+        if (Col.gameObject.tag != "Player")
+        {
+            return;
+        }
         Constant.time = true;         
         // Leaving resets the timer to 4 and cancels every repeating invoke on this component.
         timeLeft = 4;

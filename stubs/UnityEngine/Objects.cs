@@ -195,6 +195,8 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { Engine.timers.RemoveAll(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
 
+        public bool IsInvoking(string methodName) { return Engine.timers.Exists(t => ReferenceEquals(t.owner, this) && t.method == methodName); }
+
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
 
         public Coroutine StartCoroutine(string methodName)

@@ -298,7 +298,9 @@ public class GameplayTests : Play
     public void Staying_in_the_parking_spot_counts_down_leaving_resets_it_and_staying_on_wins()
     {
         Level(0);
-        Do("trigger enter ParkingSpot", "run 1.5");
+        Do("trigger enter ParkingSpot", "run 0.5");
+        Assert.Equal(3f, Find<ParkIt>().timeLeft);
+        Do("run 1");
         Assert.True(On("countdownScreen") && On("greenLine"));
         Assert.False(Constant.time);
         Assert.True(Find<ParkIt>().timeLeft < 4f);
