@@ -94,6 +94,9 @@ public class CameraAnimationManager : MonoBehaviour {
 		if (Constant.bikeIndex == 2) {
 			f.SetActive (false);
 		}
+		else {
+			f.SetActive (true);
+		}
 		g.SetActive (true);
 		h.SetActive (true);
 		i.SetActive (true);
@@ -152,6 +155,9 @@ public class CameraAnimationManager : MonoBehaviour {
 		}
 		if (Constant.bikeIndex == 2) {
 			f.SetActive (false);
+		}
+		else {
+			f.SetActive (true);
 		}
 		g.SetActive (true);
 		h.SetActive (true);

@@ -123,7 +123,7 @@ public class GamePlayUIController : MonoBehaviour
 			Constant.time = false;
 			Time.timeScale = 0;
 		}
-		if (Constant.levelControllerVar == 5 || Constant.levelControllerVar == 2323 || Constant.levelControllerVar == 13) {
+		if (Constant.levelControllerVar == 5 || Constant.levelControllerVar == 2323 || Constant.levelControllerVar == 13 || Constant.levelControllerVar == 15) {
 			AudioManager.instance.StopAllSounds ();
 			LevelObjectiveScreen [3].SetActive (true);
 			Constant.time = false;

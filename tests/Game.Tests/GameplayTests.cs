@@ -50,10 +50,10 @@ public class GameplayTests : Play
         Do("run 3");
         Assert.True(On("_animationCameras[2]") && On("text[2]") && !On("_animationCameras[1]"));
         Do("run 3");
-        Assert.True(!On("_animationCameras[2]") && On("d") && On("e") && On("Mode") && On("health") && !On("Close"));
+        Assert.True(!On("_animationCameras[2]") && On("d") && On("e") && On("f") && On("Mode") && On("health") && !On("Close"));
         Level(0);
         Do("click GameController.Close", "run 10");
-        Assert.True(!On("_animationCameras[0]") && !On("_animationCameras[1]") && On("d") && On("Mode") && !On("Close"));
+        Assert.True(!On("_animationCameras[0]") && !On("_animationCameras[1]") && On("d") && On("f") && On("Mode") && !On("Close"));
     }
 
     [Fact]
@@ -251,7 +251,7 @@ public class GameplayTests : Play
     [Fact]
     public void Objective_screen_of_each_level_opens_11_5_s_in_and_back3_closes_it()
     {
-        foreach (var (level, screen) in new[] { (2, 0), (7, 1), (4, 2), (5, 3) })
+        foreach (var (level, screen) in new[] { (2, 0), (7, 1), (4, 2), (5, 3), (15, 3) })
         {
             Level(level);
             Do("run 11.4");
