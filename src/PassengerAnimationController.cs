@@ -179,8 +179,9 @@ public class PassengerAnimationController : MonoBehaviour
              
             
         }
-        if(Constant.Level5tasks==2)
+        if(Constant.Level5tasks>=2)
         {
+            PickT2.SetActive(false);
             PickT3.SetActive(false);
            
         }

@@ -162,6 +162,9 @@ public class WorldTests : Play
         Ride();
         Assert.False(On("SuccessPanel") || On("PickT2"));
         Assert.True(On("PickT3") && On("PickUpPoint") && Constant.FirstHalf);
+        Ride();
+        Do("trigger enter PickUpPoint", "run 9.5");
+        Assert.False(On("PickT3"));
     }
 
     [Fact]
