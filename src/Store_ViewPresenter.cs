@@ -32,6 +32,15 @@ public class Store_ViewPresenter : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
+        if (_DataManager.Instance != null)
+        {
+            _healthMultiplier = _DataManager.Instance.Health_Multiplier;
+            _speedMultiplier = _DataManager.Instance.Speed_Multiplier;
+            _enemyDamageMultiplier = _DataManager.Instance.EnemyDamage_Multiplier;
+
+            _useShieldBooster = _DataManager.Instance.UseShieldBooster;
+            _useTimerBooster = _DataManager.Instance.UseTimeBooster;
+        }
         Update_Values();
 	}
 

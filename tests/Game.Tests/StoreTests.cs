@@ -48,7 +48,9 @@ public class StoreTests : Play
     [Fact]
     public void The_store_writes_its_boosters_and_sends_a_buyer_short_of_coins_to_real_money()
     {
+        PlayerPrefs.SetInt("Health_Multiplier", 3);
         Load("MainMenu");
+        Assert.Equal(3, _DataManager.Instance.Health_Multiplier);
         var store = Find<Store_ViewPresenter>();
         store._speedMultiplier = 2;
         store._useShieldBooster = true;
