@@ -30,7 +30,7 @@ namespace _CustomUtilities
 
         protected virtual void Awake()
         {
-            if (_instance == null)
+            if (_instance == null || _instance == this)
             {
                 _instance = this as T;
                 DontDestroyOnLoad(transform.gameObject);

@@ -115,6 +115,11 @@ public class StoreTests : Play
         Assert.Same(made, Assert.Single(UnityEngine.Object.FindObjectsOfType<_EventManager>()));
         Load("MainMenu");
         Assert.Same(made, Find<_EventManager>());
+        Engine.Reset();
+        Engine.RegisterScene("Early", () => { new GameObject().AddComponent<_EventManager>(); made = _EventManager.Instance; });
+        Load("Early");
+        Load("MainMenu");
+        Assert.True(made);
     }
 
     [Fact]
