@@ -41,9 +41,8 @@ public class CollisionDetector : MonoBehaviour
                 }
                 Invoke("a", 1.5f);
             }
-            // This check is not limited to the armed case, so every trigger while health is
-            // depleted schedules another fail call.
-            if (Constant.health <= .01f)
+            // While health is depleted, a trigger schedules the fail call unless one is pending.
+            if (Constant.health <= .01f && !IsInvoking("wait"))
             {
 
                 Invoke("wait", .5f);

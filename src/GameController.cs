@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
 			Thankyou.SetActive (true);
 		}
 
-		// The health bands decide the reward: 0.34 or less gives 50 coins and 1 star, 0.34 up to
+		// The health bands decide the reward: 0.34 or less gives 50 coins and 1 star, over 0.34 to
 		// below 1 gives 100 coins and 2 stars, and exactly 1 gives 150 coins and 3 stars. Any hit
 		// at all drops out of the 3-star band.
 		if (Constant.health <= 0.34f)
@@ -58,7 +58,7 @@ public class GameController : MonoBehaviour {
 			Constant.SetStars(Constant.levelControllerVar,1);
 			star1.SetActive (true);
 		}
-		if (Constant.health < 1f && Constant.health >= .34f)
+		if (Constant.health < 1f && Constant.health > .34f)
 		{
 			PlayerPrefs.SetInt ("CoinsController", PlayerPrefs.GetInt ("CoinsController") + 100);
 			scoreCoins.text = "100";
@@ -125,7 +125,7 @@ public class GameController : MonoBehaviour {
 			Constant.SetStars(Constant.levelControllerVar,1);
 			star1.SetActive (true);
 		}
-		if (Constant.health < 1f && Constant.health >= .34f)
+		if (Constant.health < 1f && Constant.health > .34f)
 		{
 			PlayerPrefs.SetInt ("CoinsController", PlayerPrefs.GetInt ("CoinsController") + 100);
 			scoreCoins.text = "100";

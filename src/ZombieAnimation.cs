@@ -71,7 +71,10 @@ public class ZombieAnimation : MonoBehaviour
             }
 
             Invoke("a", 1.5f);
-            GetComponent<SWS.splineMove>().Pause(0);
+            if (GetComponent<SWS.splineMove>())
+            {
+                GetComponent<SWS.splineMove>().Pause(0);
+            }
 
             Attack = true;
         }
@@ -111,6 +114,9 @@ public class ZombieAnimation : MonoBehaviour
         Attack = false;
         anim.SetBool("Bite", false);
         anim.SetBool("Walk", true);
-        GetComponent<SWS.splineMove>().Resume();
+        if (GetComponent<SWS.splineMove>())
+        {
+            GetComponent<SWS.splineMove>().Resume();
+        }
     }
 }

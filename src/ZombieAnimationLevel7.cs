@@ -47,6 +47,7 @@ public class ZombieAnimationLevel7 : MonoBehaviour
             if(Constant.ScreemsHandle)
             {
                 AudioManager.instance.PlayZombieScreem();
+                Constant.ScreemsHandle = false;
             }
             
 

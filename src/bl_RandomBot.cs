@@ -17,7 +17,7 @@ public class bl_RandomBot : MonoBehaviour
 
     void FixedUpdate()
     {
-        if (!Agent.hasPath)
+        if (!Agent.hasPath && !Agent.pathPending)
         {
             RandomBot();
         }

@@ -144,6 +144,8 @@ namespace UnityEngine.AI
         public float speed = 3.5f;
         public Vector3 destination;
         public bool hasPath { get; private set; }
+        /// <summary>A path is found at once in SetDestination, so none is ever pending.</summary>
+        public bool pathPending { get { return false; } }
 
         public bool SetDestination(Vector3 target)
         {
