@@ -71,9 +71,10 @@ public class ZombieAnimation : MonoBehaviour
             }
 
             Invoke("a", 1.5f);
-            if (GetComponent<SWS.splineMove>())
+            var script = GetComponent<SWS.splineMove>();
+            if (script)
             {
-                GetComponent<SWS.splineMove>().Pause(0);
+                script.Pause(0);
             }
 
             Attack = true;
@@ -114,9 +115,10 @@ public class ZombieAnimation : MonoBehaviour
         Attack = false;
         anim.SetBool("Bite", false);
         anim.SetBool("Walk", true);
-        if (GetComponent<SWS.splineMove>())
+        var script = GetComponent<SWS.splineMove>();
+        if (script)
         {
-            GetComponent<SWS.splineMove>().Resume();
+            script.Resume();
         }
     }
 }
