@@ -39,8 +39,8 @@ public class CameraAnimationManager : MonoBehaviour {
 		Mode.SetActive (false);
 		Steer.SetActive (false);
 		AccelBrake.SetActive (false);
-		// counter goes 0→1 in Change_cameras and 1→2 in fdpljwpieq. So _animationCameras and text
-		// each need at least 3 entries.
+		// counter goes 0→1 in Change_cameras and 1→2 in Change_to_last_camera. So _animationCameras
+		// and text each need at least 3 entries.
 		_animationCameras [counter].SetActive (true);
 		// The intro runs about 4.2 + 3 + 2.9 seconds before wait() shows the controls.
 		Invoke ("Change_cameras", 4.2f);
@@ -53,10 +53,10 @@ public class CameraAnimationManager : MonoBehaviour {
 		_animationCameras [counter++].SetActive (false);
 
 		_animationCameras [counter].SetActive (true);
-		Invoke ("fdpljwpieq", 3f);
+		Invoke ("Change_to_last_camera", 3f);
 	}
 
-	public void fdpljwpieq()
+	public void Change_to_last_camera()
 	{
 		text [1].SetActive (false);
 		text [2].SetActive (true);
