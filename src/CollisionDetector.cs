@@ -20,7 +20,7 @@ public class CollisionDetector : MonoBehaviour
     /// Re-arms collision damage. It is invoked 1.5 s after a hit, so repeated triggers in that
     /// window do no damage.
     /// </summary>
-    public void a()
+    public void RearmCollision()
     {
         Constant.col = true;
     }
@@ -39,7 +39,7 @@ public class CollisionDetector : MonoBehaviour
                     Constant.health -= .17f;
                     FindObjectOfType<GamePlayUIController>().healthh.fillAmount = Constant.health;
                 }
-                Invoke("a", 1.5f);
+                Invoke("RearmCollision", 1.5f);
             }
             // While health is depleted, a trigger schedules the fail call unless one is pending.
             if (Constant.health <= .01f && !IsInvoking("wait"))

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Runs the passenger pick-up and drop-off sequence. Steps are chained with Invoke: pick-up runs
-/// waitFirst, wait, waitt, then a, and drop-off runs SecondHalfWait, then SecondWait.
+/// waitFirst, wait, waitt, then AdvanceTasks, and drop-off runs SecondHalfWait, then SecondWait.
 /// Constant.FirstHalf and SecondHalf decide which sequence the next stay in the trigger starts.
 /// </summary>
 public class PassengerAnimationController : MonoBehaviour
@@ -201,7 +201,7 @@ public class PassengerAnimationController : MonoBehaviour
         Constant.SecondHalf = true;
         animationstart.firstLevel3Animation=false;
         animationstart.finalLevel3Animation=true;
-        Invoke("a",1f);
+        Invoke("AdvanceTasks",1f);
         
         
     }
@@ -210,7 +210,7 @@ public class PassengerAnimationController : MonoBehaviour
     /// Advances both task counters one second after pick-up. When levelControllerVar is 6 the
     /// counters stay unchanged.
     /// </summary>
-    public void a()
+    public void AdvanceTasks()
     {
         if(Constant.levelControllerVar!=6)
         {
@@ -677,8 +677,8 @@ public class PassengerAnimationController : MonoBehaviour
         animationstart.finalLevel3Animation=false;
             Constant.dec = true;
 
-            // After the ninth drop-off the counter goes back to 0, so the next pick-up in a raises
-            // it to 1 and the cycle repeats.
+            // After the ninth drop-off the counter goes back to 0, so the next pick-up in
+            // AdvanceTasks raises it to 1 and the cycle repeats.
             Constant.FreeModetasks=0;
         }
         }

@@ -70,7 +70,7 @@ public class ZombieAnimation : MonoBehaviour
                 }
             }
 
-            Invoke("a", 1.5f);
+            Invoke("RearmScreams", 1.5f);
             var script = GetComponent<SWS.splineMove>();
             if (script)
             {
@@ -81,7 +81,7 @@ public class ZombieAnimation : MonoBehaviour
         }
     }
 
-    public void a()
+    public void RearmScreams()
     {
         Constant.ScreemsHandle = true;
     }

@@ -51,14 +51,14 @@ public class ZombieAnimationLevel7 : MonoBehaviour
             }
             
 
-            Invoke("a", 1.5f);
+            Invoke("RearmScreams", 1.5f);
             GetComponent<SWS.splineMove>().Pause(0);
 
             Attack = true;
         }
     }
 
-    public void a()
+    public void RearmScreams()
     {
         Constant.ScreemsHandle = true;
     }

@@ -24,7 +24,7 @@ public class zombiesAnimationController : MonoBehaviour
                 FindObjectOfType<GamePlayUIController>().healthh.fillAmount = Constant.health;
                 DamageImage.SetActive(true);
                 Constant.ZombieAttackTime = false;
-                Invoke("a", 2);
+                Invoke("RearmAttack", 2);
             }
             if (Constant.health <= 0.01f)
             { 
@@ -38,7 +38,7 @@ public class zombiesAnimationController : MonoBehaviour
         DamageImage.SetActive(false);
     }
 
-    public void a()
+    public void RearmAttack()
     {
         Constant.ZombieAttackTime = true;
     }
