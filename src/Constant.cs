@@ -32,7 +32,7 @@ public class Constant : MonoBehaviour
 	public static bool Ads =true;
 	public static bool ModeDecider =false;
 	public static int ControlModeDecider=0;
-	public static float timelefttt;
+	public static float timeLeft;
 	public static float RemainHealth;
 	public static bool FirstHalf =true;
 	public static bool Level3_Walk_Animation =false;

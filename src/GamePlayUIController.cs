@@ -372,7 +372,7 @@ public class GamePlayUIController : MonoBehaviour
 		if (Constant.time1 && Constant.time) 
 		{
 			TimeLeft -= Time.deltaTime;
-			Constant.timelefttt = TimeLeft;
+			Constant.timeLeft = TimeLeft;
 
 			// Casts first, then splits into minutes and seconds: 125.7 becomes 125, shown as
 			// 02:05.
