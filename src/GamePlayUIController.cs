@@ -734,9 +734,8 @@ public class GamePlayUIController : MonoBehaviour
 		AudioManager.instance.PlayButtonSound ();
 		Time.timeScale = 1;
 		Constant.time = true;
-		// Post-increment: x gets the old level and levelControllerVar moves to the next one. Both
-		// branches load the same scene.
-		int  x =  Constant.levelControllerVar++;
+		// levelControllerVar moves to the next level. Both branches load the same scene.
+		Constant.levelControllerVar++;
 		if(Constant.levelControllerVar > 9)
 		{
 			SceneManager.LoadScene ("SmallCity (Touch) 1");

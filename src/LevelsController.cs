@@ -31,14 +31,14 @@ public class LevelsController : MonoBehaviour {
 			// outer pass. It lights the stars by the same rule as the branch below.
 			if(levelvar >= 15 )
 			{
-				for(int xy = 0;xy<levelvar;xy++){
+				for(int level = 0;level<levelvar;level++){
 				
 					
-					if(Constant.getStars(xy) > 0) {
-						obj[xy].Star[Constant.getStars(xy)-1].SetActive(true);
+					if(Constant.getStars(level) > 0) {
+						obj[level].Star[Constant.getStars(level)-1].SetActive(true);
 					}
-					LevelSelectionButton [xy].interactable = true;
-					Lock [xy].SetActive (false);
+					LevelSelectionButton [level].interactable = true;
+					Lock [level].SetActive (false);
 					
 				}
 			}else{

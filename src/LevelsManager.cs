@@ -11,19 +11,18 @@ public class LevelsManager : MonoBehaviour {
 	public GameObject[] level;
 	// Use this for initialization
 	void Start () {
-		GameAnalytics.NewDesignEvent ("Level Selection ",(float)Constant.levelControllerVar);
+		GameAnalytics.NewDesignEvent ("Level Selection ",Constant.levelControllerVar);
 		Debug.LogError (Constant.levelControllerVar + " levle no. is loaded");
 		// levelControllerVar must be a valid index into level, or this throws.
 		level [Constant.levelControllerVar].SetActive (true);
-		int xy = Constant.levelControllerVar;
-		if (xy == 0) {
+		if (Constant.levelControllerVar == 0) {
 
-			level [xy].SetActive (true);
+			level [Constant.levelControllerVar].SetActive (true);
 		}
 		else{
 			
 			// Deactivates the previous level's object, which may be left active in the scene.
-			level [xy-1].SetActive (false);
+			level [Constant.levelControllerVar-1].SetActive (false);
 		}
 		Debug.Log ("GamePlay     " + Constant.levelControllerVar);
 	}
